@@ -1,0 +1,15 @@
+namespace TokyoHosto
+{
+#if WINDOWS || XBOX
+    public static class Program
+    {
+        static void Main()
+        {
+            using (Game1 game = new Game1())
+            {
+                game.Run();
+            }
+        }
+    }
+#endif
+}
