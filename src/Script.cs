@@ -215,7 +215,7 @@ namespace TokyoHosto
         private List<CharacterAnimation> GetCharacterAnimationList(List<List<ConversationNode>> all_paths)
         {
             List<CharacterAnimation> all_animations = new List<CharacterAnimation>(20);
-            Character.Type current_character = Character.Type.none;
+            Character.Type current_character = Character.Type.NONE;
             Animation.Type animation = Animation.Type.idle;
 
             current_character = SceneManager.current_scene.last_character.type;
@@ -293,7 +293,7 @@ namespace TokyoHosto
         /// </summary>
         private void AddCharAni(List<CharacterAnimation> all_animations, CharacterAnimation char_ani)
         {
-            if (char_ani.ani_type == Animation.Type.error || char_ani.char_type == Character.Type.none)
+            if (char_ani.ani_type == Animation.Type.error || char_ani.char_type == Character.Type.NONE)
             {
                 return;
             }

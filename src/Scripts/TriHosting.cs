@@ -143,7 +143,7 @@ namespace TokyoHosto.Scripts {
             // Clearing the character and holding for 2000 ms leaves the screen empty for two
             // seconds before Sakura appears.
             DECISION3.AddEvent( new CharacterChange( Character.Type.NONE ) );
-            DECISION3.AddEvent( new Scripts.TimeHold( 2000 ) );
+            DECISION3.AddEvent( new TimeHold( 2000 ) );
             DECISION3.AddEvent( new CharacterChange( Character.Type.AV_GIRL ) );
             DECISION3.AddEvent( new ESound( "SC10_DEC3_b" ) );
             DECISION3.AddMessage( "SAKURA", "Hey Jaysony! I just had to see you again." );
