@@ -20,6 +20,8 @@ namespace TokyoHosto
 
         private WaveBank waveBank;
 
+        private FrameSynchronizationContext synchronization_context = new FrameSynchronizationContext();
+
         /// <summary>
         /// Shared state machine. The setter always calls Exit on the old state and then Enter on
         /// the new one, even when they are the same object.
@@ -91,6 +93,9 @@ namespace TokyoHosto
 
         protected override void Initialize()
         {
+            // Installed before any state starts, so the loading workers' completion handlers run
+            // on this thread between frames.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(synchronization_context);
 
             base.Initialize();
         }
@@ -177,6 +182,8 @@ namespace TokyoHosto
 
         protected override void Update(GameTime gameTime)
         {
+            synchronization_context.RunPosted();
+
             // Input is read before the state updates. psm_setprev runs last, so the pressed_once
             // checks inside Update see this frame's changes.
             Controls.Update(gameTime);
