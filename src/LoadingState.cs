@@ -100,8 +100,8 @@ namespace TokyoHosto
                                     RunWorkerCompletedEventArgs e = null)
         {
             // Runs on the thread that called RunWorkerAsync, or on the thread pool if that thread
-            // has no synchronization context.
-            Game1.current_state = Game1.gameplay_state;
+            // has no synchronization context. The intro titles hand on to gameplay.
+            Game1.current_state = Game1.introtitles_state;
         }
     }
 }
