@@ -1,8 +1,8 @@
 /*
  * A separate Game built around a caught exception that shows a fixed crash message on a black
- * 1280x720 screen. LoadContent loads the Moire18 font and the sprite batch, and Draw prints three
- * lines of text. Output has no body and filename is never assigned in this class, so the third
- * line draws an empty string through the ?? fallback. Back on player one's gamepad exits.
+ * 1280x720 screen. The constructor's Output writes the exception to a crash log file in the
+ * working directory, whose name the third line shows. LoadContent loads the Moire18 font and the
+ * sprite batch, and Draw prints three lines of text. Back on player one's gamepad exits.
  */
 using System;
 using Microsoft.Xna.Framework;
@@ -39,7 +39,8 @@ namespace TokyoHosto
         
         private void Output()
         {
-            
+            filename = string.Format("crash_log_{0:yyyyMMdd_HHmmss}.txt", DateTime.Now);
+            System.IO.File.WriteAllText(filename, exception.ToString());
         }
 
         protected override void LoadContent()
