@@ -14,16 +14,34 @@ namespace TokyoHosto
     public class Globals
     {
         #region METHODS TO LOOK AT UNIQUE CHARACTERS IN SPRITE FONTS ARE RIGHTEOUS!!!
+        private static List<FontAndUniqueCharacters> font_characters = new List<FontAndUniqueCharacters>(10);
+
+        /// <summary>
+        /// A font that was never registered with AddFont, such as Moire18Japanese, is passed over.
+        /// </summary>
         public static void UniqueCharactersPerSpriteFont(SpriteFont font, string text)
         {
+            foreach (FontAndUniqueCharacters entry in font_characters)
+            {
+                if (entry.font == font)
+                {
+                    entry.AddUniqueCharacters(text);
+                    return;
+                }
+            }
         }
 
         public static void WriteOutUniqueCharacters()
         {
+            foreach (FontAndUniqueCharacters entry in font_characters)
+            {
+                entry.OutputToTXT();
+            }
         }
 
         public static void AddFont(SpriteFont font, string desc)
         {
+            font_characters.Add(new FontAndUniqueCharacters(font, desc));
         }
         #endregion
 
