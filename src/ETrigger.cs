@@ -174,7 +174,7 @@ namespace TokyoHosto
 		public override void OutputAsXML(XElement scriptElement)
 		{
             XElement eventElement = MakeEventElement();
-			XElement subScript = new XElement("Sound");
+			XElement subScript = new XElement("EmotionChange");
 			subScript.SetAttributeValue("animation_name", this.emotion.ToString());
 			subScript.SetAttributeValue("next_event_id", 1337);
             eventElement.Add(subScript);
