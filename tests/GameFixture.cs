@@ -192,9 +192,12 @@ namespace TokyoHosto.Tests
             return node.children[Field<int>(Script, "selected_child")].leading_to_text;
         }
 
+        /// <summary>
+        /// Waits out a hold or a fade, which may end the scene.
+        /// </summary>
         private void WaitForInput()
         {
-            FramesUntil(() => Script.timer <= 0 && Field<Fader>(Script, "fader").IsDone);
+            FramesUntil(() => current_state != gameplay_state || (Script.timer <= 0 && Field<Fader>(Script, "fader").IsDone));
         }
 
         /// <summary>
@@ -204,7 +207,7 @@ namespace TokyoHosto.Tests
         private void FinishLine()
         {
             WaitForInput();
-            if (!Field<List<WrappedText>>(Script, "paragraphs").All(text => text.CompletedDrawing))
+            if (current_state == gameplay_state && !Field<List<WrappedText>>(Script, "paragraphs").All(text => text.CompletedDrawing))
             {
                 Press(Keys.Enter);
             }
@@ -213,7 +216,10 @@ namespace TokyoHosto.Tests
         public void Advance()
         {
             FinishLine();
-            Press(Keys.Enter);
+            if (current_state == gameplay_state)
+            {
+                Press(Keys.Enter);
+            }
         }
 
         public void AdvanceToOptions()
