@@ -58,6 +58,20 @@ public class XactGen : Task
     }
 
     /// <summary>
+    /// The start the settings and the sound bank share.
+    /// </summary>
+    private static void WriteHeader(BinaryWriter writer, uint magic, ushort format_version)
+    {
+        writer.Write(magic);
+        writer.Write((ushort)0);        // tool version
+        writer.Write(format_version);
+        writer.Write((ushort)0);        // crc
+        writer.Write(0u);               // last modified, low and high
+        writer.Write(0u);
+        writer.Write((byte)1);          // platform
+    }
+
+    /// <summary>
     /// Global settings: one category, no variables, curves or effects.
     /// </summary>
     private static void WriteSettings(BinaryWriter writer)
@@ -65,13 +79,7 @@ public class XactGen : Task
         const uint HEADER_SIZE = 77;
         const uint CATEGORY_SIZE = 10;
 
-        writer.Write(0x46534758u);      // XGSF
-        writer.Write((ushort)0);        // tool version
-        writer.Write((ushort)42);       // format version
-        writer.Write((ushort)0);        // crc
-        writer.Write(0u);               // last modified, low and high
-        writer.Write(0u);
-        writer.Write((byte)1);          // platform
+        WriteHeader(writer, 0x46534758u, 42); // XGSF
         writer.Write((ushort)1);        // categories
         writer.Write((ushort)0);        // variables
         writer.Write((ushort)0);
@@ -158,13 +166,7 @@ public class XactGen : Task
         byte[] names = Encoding.ASCII.GetBytes(string.Join("\0", cues) + "\0");
         uint names_offset = CUES_OFFSET + (uint)cues.Count * 5;
 
-        writer.Write(0x4B424453u);      // SDBK
-        writer.Write((ushort)0);        // tool version
-        writer.Write((ushort)43);       // format version
-        writer.Write((ushort)0);        // crc
-        writer.Write(0u);               // last modified, low and high
-        writer.Write(0u);
-        writer.Write((byte)1);          // platform
+        WriteHeader(writer, 0x4B424453u, 43); // SDBK
         writer.Write((ushort)cues.Count); // simple cues
         writer.Write((ushort)0);        // complex cues
         writer.Write((ushort)0);
