@@ -87,18 +87,8 @@ namespace TokyoHosto
             }
 
             ulong now = (ulong)time;
-            for (int i = 0; i < waiting_cues.Count; )
-            {
-                if (waiting_cues[i].fire_at <= now)
-                {
-                    live_cues.Add(waiting_cues[i]);
-                    waiting_cues.RemoveAt(i);
-                }
-                else
-                {
-                    i++;
-                }
-            }
+            live_cues.AddRange(waiting_cues.Where(cue => cue.fire_at <= now));
+            waiting_cues.RemoveAll(cue => cue.fire_at <= now);
             live_cues.RemoveAll(cue => cue.remove_at <= now);
 
             bool ended = false;
