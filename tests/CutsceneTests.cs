@@ -36,7 +36,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                string save = Path.Combine(Directory.GetCurrentDirectory(), SaveGame.Name);
+                string save = TestGame.SavePath;
                 File.WriteAllText(save, "old");
                 Game1.current_state = Game1.menu_state;
                 game.Press(Keys.Down);
@@ -64,7 +64,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                File.Delete(Path.Combine(Directory.GetCurrentDirectory(), SaveGame.Name));
+                File.Delete(TestGame.SavePath);
                 for (int showing = 0; showing < 2; showing++)
                 {
                     Game1.current_state = Game1.menu_state;
@@ -87,7 +87,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                string save = Path.Combine(Directory.GetCurrentDirectory(), SaveGame.Name);
+                string save = TestGame.SavePath;
                 File.Delete(save);
                 SceneManager.PointToLast();
                 new Success().Fire();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -150,6 +151,11 @@ namespace TokyoHosto.Tests
             exited = false;
             Tick();
             return exited;
+        }
+
+        public static string SavePath
+        {
+            get { return Path.Combine(Directory.GetCurrentDirectory(), SaveGame.Name); }
         }
 
         public static T Field<T>(object owner, string name)

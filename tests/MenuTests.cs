@@ -14,11 +14,6 @@ namespace TokyoHosto.Tests
             this.fixture = fixture;
         }
 
-        private static string SavePath
-        {
-            get { return Path.Combine(Directory.GetCurrentDirectory(), SaveGame.Name); }
-        }
-
         [Fact]
         public void Start_ShowsTheLogoThenTheMainMenu()
         {
@@ -45,7 +40,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                File.Delete(SavePath);
+                File.Delete(TestGame.SavePath);
                 Game1.current_state = Game1.menu_state;
                 Assert.Equal(MenuItem.Type.new_game, TestGame.MenuSelection(Game1.menu_state));
                 game.Press(Keys.Up);
@@ -69,7 +64,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                File.Delete(SavePath);
+                File.Delete(TestGame.SavePath);
                 Game1.current_state = Game1.menu_state;
                 game.Press(Keys.Down, 2);
                 Assert.False(game.Ended());
@@ -102,7 +97,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                File.WriteAllText(SavePath, "not a save");
+                File.WriteAllText(TestGame.SavePath, "not a save");
                 Game1.current_state = Game1.menu_state;
                 Assert.Equal(MenuItem.Type.continue_game, TestGame.MenuSelection(Game1.menu_state));
                 game.Press(Keys.Enter);
@@ -110,7 +105,7 @@ namespace TokyoHosto.Tests
                 Assert.Equal(MenuItem.Type.new_game, TestGame.MenuSelection(Game1.menu_state));
                 game.Press(Keys.Up);
                 Assert.Equal(MenuItem.Type.new_game, TestGame.MenuSelection(Game1.menu_state));
-                File.Delete(SavePath);
+                File.Delete(TestGame.SavePath);
             });
         }
 

@@ -131,7 +131,7 @@ namespace TokyoHosto.Tests
         {
             fixture.Run(game =>
             {
-                string save = Path.Combine(Directory.GetCurrentDirectory(), SaveGame.Name);
+                string save = TestGame.SavePath;
                 File.Delete(save);
                 game.StartScene(Scene.Type.TOBY_INTERVIEW);
                 game.Choose("You own a house?");
