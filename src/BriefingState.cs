@@ -50,8 +50,8 @@ namespace TokyoHosto
         }
 
         /// <summary>
-        /// Throws if the language or input mode matches no case. Controller-only setups have no
-        /// prompt here.
+        /// Throws if neither language is set. Without a keyboard or touch, the prompt names the
+        /// pad's A button.
         /// </summary>
         private static string ContinueMessage()
         {
@@ -69,6 +69,10 @@ namespace TokyoHosto
                 {
                     return "Touch to continue";
                 }
+                else
+                {
+                    return "Press A to continue";
+                }
             }
             else if (Globals.IsJapanese)
             {
@@ -83,6 +87,10 @@ namespace TokyoHosto
                 else if (Globals.ONLY_TOUCH)
                 {
                     return JP_TOUCH;
+                }
+                else
+                {
+                    return JP_XBOX;
                 }
             }
             throw new Exception("Couldn't figure out what message to write!");

@@ -80,6 +80,8 @@ namespace TokyoHosto {
                return "Press Enter to restart the scene";
             else if (Globals.ONLY_TOUCH)
                return "Touch to restart the scene";
+            else
+               return "Press A to restart the scene";
          } else if (Globals.IsJapanese) {
             if (Globals.KEYBOARD_AND_TOUCH)
                return JP_TOUCH_AND_KEYBOARD;
@@ -87,9 +89,10 @@ namespace TokyoHosto {
                return JP_KEYBOARD;
             else if (Globals.ONLY_TOUCH)
                return JP_TOUCH;
+            else
+               return JP_XBOX;
          }
-         // Reached when the language or input flags match none of the cases, for example
-         // controller-only play.
+         // Reached when neither language flag is set.
          throw new Exception ("Couldn't figure out what message to write!");
       }
 

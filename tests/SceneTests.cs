@@ -127,6 +127,27 @@ namespace TokyoHosto.Tests
         }
 
         [Fact]
+        public void ControllerOnly_TheBriefingAndTheFailedScreenAskForTheAButton()
+        {
+            fixture.Run(game =>
+            {
+                SceneManager.PointToFirst();
+                Globals.HAS_KEYBOARD = false;
+                try
+                {
+                    Game1.current_state = Game1.briefing_state;
+                    Assert.Equal("Press A to continue", TestGame.Field<GlowingText>(Game1.briefing_state, "press_a").text);
+                    Game1.current_state = Game1.scenefailed_state;
+                    Assert.Equal("Press A to restart the scene", TestGame.Field<GlowingText>(Game1.scenefailed_state, "press_enter").text);
+                }
+                finally
+                {
+                    Globals.HAS_KEYBOARD = true;
+                }
+            });
+        }
+
+        [Fact]
         public void Success_SavesTheNextSceneAndEnterOpensItsBriefing()
         {
             fixture.Run(game =>
