@@ -470,7 +470,7 @@ namespace TokyoHosto
 			this.script = script;
 			// With centred text it holds fully dark for 120 updates so the text can be read.
 			// Otherwise the timer keeps whatever value it had.
-			if (cue.centered_text != "")
+			if (!String.IsNullOrEmpty(cue.centered_text))
 			{
 				this.timer = 120;
 			}

@@ -205,6 +205,20 @@ namespace TokyoHosto.Tests
                 Assert.StartsWith("TOBY LAU Hey! Taisei", TestGame.Line());
                 Assert.Equal(Background.Type.BAR_A, scene.current_background.type);
                 Assert.Equal(Character.Type.TOBY, scene.current_character.type);
+
+                // A fade with no centred text goes dark and clear again without holding dark.
+                Fader fader = TestGame.Field<Fader>(scene.script, "fader");
+                while (fader.IsDone)
+                {
+                    game.Advance();
+                }
+                int frames = 0;
+                for (; !fader.IsDone; frames++)
+                {
+                    game.Frame();
+                }
+                Assert.InRange(frames, 90, 110);
+                Assert.Equal(Character.Type.MIDORI, scene.current_character.type);
             });
         }
     }
