@@ -106,7 +106,7 @@ namespace TokyoHosto
 
 
             // Writes the list of .xnb assets to a file five levels above the working directory,
-            // and throws if that path cannot be opened.
+            // unless that path cannot be opened.
             ListAllXNBs();
             ListAllLargeFrames();
             Guide.SimulateTrialMode = false;
@@ -255,20 +255,25 @@ namespace TokyoHosto
 
         private void ListAllXNBs()
         {
-            all_xnb_paths = Directory.GetFiles(Environment.CurrentDirectory, "*xnb", SearchOption.AllDirectories);
+            string content_directory = Path.Combine(Environment.CurrentDirectory, Content.RootDirectory);
+            all_xnb_paths = Directory.GetFiles(content_directory, "*xnb", SearchOption.AllDirectories);
 
-
-            using (StreamWriter file = new StreamWriter("../../../../../assets.txt"))
+            try
             {
-                foreach (string path in all_xnb_paths)
+                using (StreamWriter file = new StreamWriter("../../../../../assets.txt"))
                 {
-                    // Strips everything up to and including "Content" and its separator, leaving a
-                    // content-relative path with forward slashes.
-                    string local_path = path.Substring(path.IndexOf(Content.RootDirectory) + Content.RootDirectory.Length + 1);
-                    local_path = local_path.Replace('\\', '/');
-                    file.WriteLine(local_path);
+                    foreach (string path in all_xnb_paths)
+                    {
+                        // Strips the content folder and its separator, leaving a content-relative
+                        // path with forward slashes.
+                        string local_path = path.Substring(content_directory.Length + 1);
+                        local_path = local_path.Replace('\\', '/');
+                        file.WriteLine(local_path);
+                    }
                 }
             }
+            catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
             
         }
 

@@ -85,6 +85,8 @@ namespace TokyoHosto.Tests
             string game = Path.Combine(root, "1", "2", "3", "4", "game");
             Copy(built, game);
             File.Delete(Path.Combine(game, "Content/Misc/skull.xnb"));
+            // Where the asset list can't be written, the game starts all the same.
+            Directory.CreateDirectory(Path.Combine(root, "assets.txt"));
 
             using (Process process = Process.Start(new ProcessStartInfo(Path.Combine(game, "TokyoHosto")) { WorkingDirectory = game }))
             {
