@@ -80,10 +80,15 @@ namespace TokyoHosto
             current_cutscene.Initialise();
         }
         /// <summary>
-        /// This handler is the only place where loaded becomes true.
+        /// This handler is the only place where loaded becomes true. A load that threw on the worker
+        /// is thrown again here, on the game's thread.
         /// </summary>
         public void OnLoadComplete(Object sender = null, RunWorkerCompletedEventArgs e = null)
         {
+            if (e.Error != null)
+            {
+                throw new Exception("The cutscene could not be loaded", e.Error);
+            }
             this.loaded = true;
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.Xna.Framework;
@@ -100,7 +101,12 @@ namespace TokyoHosto
                                     RunWorkerCompletedEventArgs e = null)
         {
             // Runs on the thread that called RunWorkerAsync, or on the thread pool if that thread
-            // has no synchronization context. The intro titles hand on to gameplay.
+            // has no synchronization context. A load that threw is thrown again here. The intro
+            // titles hand on to gameplay.
+            if (e.Error != null)
+            {
+                throw new Exception("The scene could not be loaded", e.Error);
+            }
             Game1.current_state = Game1.introtitles_state;
         }
     }

@@ -28,13 +28,8 @@ namespace TokyoHosto
             // Runs with the font and the full text before any line is measured.
             Globals.UniqueCharactersPerSpriteFont(font, text);
 
-            try
-            {
-                lines = WrapText(font, text);
-                pos = set_positions(lines, font);
-
-            }
-            catch { }
+            lines = WrapText(font, text);
+            pos = set_positions(lines, font);
         }
 
         public override void Draw(SpriteBatch spriteBatch)

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -119,6 +121,29 @@ namespace TokyoHosto.Tests
                 Game1.current_state = Game1.gameover_state;
                 game.Press(Keys.Escape);
                 Assert.True(game.Ended());
+            });
+        }
+
+        private class MissingComic : CutScene
+        {
+            public override void Load()
+            {
+                add_cue(new Comic(0, 1000, "Comics/missing"));
+            }
+        }
+
+        [Fact]
+        public void Cutscene_ALoadThatFailsIsReportedNotPlayed()
+        {
+            fixture.Run(game =>
+            {
+                Game1.cutscene_state.Enter(new MissingComic());
+                Exception error = Assert.ThrowsAny<Exception>(() => game.FramesUntil(Loaded));
+                Assert.IsType<ContentLoadException>(error.InnerException);
+                Assert.False(Loaded());
+
+                // A caption that its font can't draw fails where it is built, not at its first draw.
+                Assert.Throws<ArgumentException>(() => new Text(0, 1000, "ボタン", Fonts.GameOverFont));
             });
         }
 
