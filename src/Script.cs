@@ -449,13 +449,13 @@ namespace TokyoHosto
 
         /// <summary>
         /// Running out of points beats any choice: when current_points is 0 or below, the next node
-        /// is failure_node, whatever selected_child is.
+        /// is failure_node, whatever selected_child is. A script without a failure node goes on.
         /// </summary>
         private void SetCurrentNode()
         {
             BackupNode bk = current_node.children[selected_child] as BackupNode;
 
-            if (SceneManager.current_scene.current_points <= 0)
+            if (SceneManager.current_scene.current_points <= 0 && failure_node != null)
             {
                 current_node = (ConversationNode)failure_node;
             }
