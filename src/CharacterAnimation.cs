@@ -1,7 +1,7 @@
 /*
  * Pairs a character type with an animation type as a value key; Equals treats two instances as
  * equal when both enum fields match, and false for null or any object that is not a
- * CharacterAnimation.
+ * CharacterAnimation. Equal keys hash alike, so they also serve in dictionaries and hash sets.
  */
 using System;
 
@@ -30,6 +30,10 @@ namespace TokyoHosto
                 return false;
             }
             return this.ani_type == p.ani_type && this.char_type == p.char_type;
+        }
+        public override int GetHashCode()
+        {
+            return ((int)this.char_type << 8) ^ (int)this.ani_type;
         }
     }
 }
