@@ -201,7 +201,7 @@ namespace TokyoHosto
 			{
 				if (character.type == char_type) { return; }
 			}
-			throw (new Exception(string.Format("{0} isn't loaded into the scene called {1}", this.type, SceneManager.current_scene.type)));
+			throw (new Exception(string.Format("{0} isn't loaded into the scene called {1}", this.char_type, SceneManager.current_scene.type)));
 		}
 
 		public override void Fire()
@@ -329,7 +329,7 @@ namespace TokyoHosto
 	{
 		private Graphic.Type g_type;
 
-		public AddGraphic(Graphic.Type g_type) : base(Event.Type.RemoveGraphic)
+		public AddGraphic(Graphic.Type g_type) : base(Event.Type.AddGraphic)
 		{
 			this.g_type = g_type;
 		}
@@ -540,8 +540,8 @@ namespace TokyoHosto
 	}
 
 	/// <summary>
-	/// Collects every character used with a font and writes each as a CharacterRegion line for the
-	/// font description.
+	/// Collects every character used with a font and writes each, escaped for XML, as a
+	/// CharacterRegion line for the font description.
 	/// </summary>
 	public class FontAndUniqueCharacters
 	{
@@ -581,7 +581,7 @@ namespace TokyoHosto
 			{
 				foreach (char c in unique_characters)
 				{
-					temp_file.WriteLine(String.Format("<CharacterRegion><Start>{0}</Start><End>{0}</End></CharacterRegion>", c));
+					temp_file.WriteLine(String.Format("<CharacterRegion><Start>{0}</Start><End>{0}</End></CharacterRegion>", System.Security.SecurityElement.Escape(c.ToString())));
 				}
 			}
 		}

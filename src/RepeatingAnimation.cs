@@ -43,9 +43,9 @@ namespace TokyoHosto
                     }
                     else
                     {
-                        // The hold only counts down on frame ticks, by that frame's elapsed time
-                        // rather than frame_length, so the real pause runs longer than delay.
-                        current_delay -= gameTime.ElapsedGameTime.TotalMilliseconds;
+                        // The hold only counts down on frame ticks, by the frame_length each tick
+                        // stands for.
+                        current_delay -= frame_length;
 
                         if (current_delay <= 0)
                             current_frame = 0;

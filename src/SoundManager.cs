@@ -37,9 +37,12 @@ namespace TokyoHosto {
 
         public static void stop_sounds() {
             foreach( SoundEffectInstance sef in sounds )
-                if( !sef.IsDisposed )
+                if( !sef.IsDisposed ) {
                     sef.Stop( true );
-            // The list is cleared after stopping, so resume_sounds has nothing left to restart.
+                    sef.Dispose();
+                }
+            // The list is cleared after stopping and disposing, so resume_sounds has nothing left
+            // to restart.
             sounds.Clear();
         }
 

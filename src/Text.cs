@@ -54,9 +54,9 @@ namespace TokyoHosto
         }
 
         /// <summary>
-        /// Wraps greedily. A word joins the current line, with a space before it, while the
-        /// measured width stays within the title-safe width. Otherwise the current line is emitted
-        /// and the word starts a new one.
+        /// Wraps greedily. The first word starts the first line. A word joins the current line,
+        /// with a space before it, while the measured width stays within the title-safe width.
+        /// Otherwise the current line is emitted and the word starts a new one.
         /// </summary>
         private List<string> WrapText(SpriteFont font, string text)
         {
@@ -66,7 +66,9 @@ namespace TokyoHosto
             int viewport_width = Globals.title_safe_rect.Width;
             foreach (string word in arr)
             {
-                if (font.MeasureString(total_str + " " + word).X <= viewport_width)
+                if (total_str == "")
+                    total_str = word;
+                else if (font.MeasureString(total_str + " " + word).X <= viewport_width)
                     total_str = total_str + " " + word;
                 else
                 {

@@ -205,8 +205,7 @@ namespace TokyoHosto
             string last_word = "";
             foreach(string word in words){
                 // A word wider than max_width still gets a line of its own, so lines can overflow.
-                // The first word can also push an empty line.
-                if (font.MeasureString(current_line + " " + word).X > max_width){
+                if (word_position > 0 && font.MeasureString(current_line + " " + word).X > max_width){
                     //adds a new line since the previous one is filled up (or something is too big)
                     lines.Add(current_line);
                     current_line = word;
