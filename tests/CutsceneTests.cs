@@ -124,6 +124,30 @@ namespace TokyoHosto.Tests
             });
         }
 
+        [Fact]
+        public void Credits_InJapaneseHoldAsManyCardsAsInEnglish()
+        {
+            fixture.Run(game =>
+            {
+                int english = Cards(new Cutscenes.Credits());
+                Globals.language = Event.Language.Japanese;
+                try
+                {
+                    Assert.Equal(english, Cards(new Cutscenes.Credits()));
+                }
+                finally
+                {
+                    Globals.language = Event.Language.English;
+                }
+            });
+        }
+
+        private static int Cards(CutScene credits)
+        {
+            credits.Load();
+            return Showing(credits).Concat(TestGame.Field<List<Cue>>(credits, "waiting_cues")).OfType<CreditText>().Count();
+        }
+
         private class MissingComic : CutScene
         {
             public override void Load()

@@ -385,6 +385,12 @@ namespace TokyoHosto.Cutscenes
                 all.CloseUp(this);
 
                 text.Clear();
+                text.Add("King of QA");
+                text.Add("BEN TANG");
+                all.add_cue(new CreditText(0, 5000, text));
+                all.CloseUp(this);
+
+                text.Clear();
                 text.Add("Special Thanks");
                 text.Add("ALEX MORROW");
                 all.add_cue(new CreditText(0, 5000, text));
