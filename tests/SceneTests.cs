@@ -127,6 +127,27 @@ namespace TokyoHosto.Tests
         }
 
         [Fact]
+        public void Failure_ThroughALinkedFailureNodeShowsItsLinesFirst()
+        {
+            fixture.Run(game =>
+            {
+                game.StartScene(Scene.Type.ONSEN);
+                game.Choose("It's great.");
+                game.Choose("Ask Taisei what he's talking about.");
+                game.Choose("Thanks, Taisei.");
+                game.Choose("(Pretend to go along with it) Oh yeah, so do I.");
+                List<string> lines = new List<string>();
+                while (Game1.current_state == Game1.gameplay_state)
+                {
+                    lines.Add(TestGame.Line());
+                    game.Advance();
+                }
+                Assert.Contains(lines, line => line.StartsWith("TOBY Jeez"));
+                Assert.Same(Game1.scenefailed_state, Game1.current_state);
+            });
+        }
+
+        [Fact]
         public void ControllerOnly_TheBriefingAndTheFailedScreenAskForTheAButton()
         {
             fixture.Run(game =>

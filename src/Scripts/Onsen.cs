@@ -275,9 +275,6 @@ namespace TokyoHosto.Scripts
             D4B.AddMessage(Taisei, "Do you? I bet old Homo Lau would love to know that!");
             D4B.AddMessageJA(Taisei, "そうなのか？Homo Lauのおっさんが知ったら喜ぶだろうな！");
 
-            // Failure is raised inside D4B, before the link to failure_node above is reached.
-            D4B.AddEvent(new Failure());
-
             failure_node.AddEvent(new ESound("SC5_failure_a"));
             failure_node.AddEvent(new EmotionChange(Animation.Type.idle_shirtless));
             // The failure speech is shown as two English lines that share one duration, 5785,
