@@ -327,14 +327,14 @@ namespace TokyoHosto.Scripts
             D1A.leading_to_text_JA = "だます";
             D1B.leading_to_text_JA = "本当のことをはなす";
             D1C.leading_to_text_JA = "話題を変える";
-            D2A.leading_to_text_JA = "[Challenge her to drink faster.]";
+            D2A.leading_to_text_JA = "もっと早く飲めるか勝負を挑む";
             D2B.leading_to_text_JA = "ロボットのふりをする";
             D2C.leading_to_text_JA = "彼女の一日の出来事を聞く";
             D3A.leading_to_text_JA = "本当のことを話す";
             D3B.leading_to_text_JA = "嘘をつく";
             D3C.leading_to_text_JA = "話を変える";
-            D4A.leading_to_text_JA = "[THE TRUTH]";
-            D4B.leading_to_text_JA = "[A LIE]";
+            D4A.leading_to_text_JA = "お酒をたくさん飲む女の子";
+            D4B.leading_to_text_JA = "君みたいな子。すごくかわいくて一緒にいると楽しい！";
         }
     }
 }
