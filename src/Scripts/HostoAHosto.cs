@@ -164,7 +164,7 @@ namespace TokyoHosto.Scripts
             D3B.AddEvent(new ESound("SC9_d3b_a"));
             D3B.AddEvent(new EmotionChange(Animation.Type.thinking));
             D3B.AddMessage("SATORO PROST", "Maybe you’re right Jayson. Hosting isn’t right for me, I’m going to ‘Doctor School’.");
-            D3B.AddEvent(new EmotionChange(Animation.Type.thinking));
+            D3B.AddEvent(new EmotionChange(Animation.Type.idle));
 
             D3C.AddMessage("YOU", "Quack, quack quack, ducks.");
             D3C.AddEvent(new ESound("SC9_d3c_a"));
