@@ -54,9 +54,9 @@ namespace TokyoHosto
         protected List<Animation> reactions;
         //the current animating animation
         protected Animation current_animation;
-        //the animation the character would be after its reversing reactionattaining
+        //the animation the character would be after its reversing reaction
         protected Animation next_animation;
-        //initial_emotion like to-attaining reactionbu's serious or idle face
+        //initial_emotion like a serious or idle face
         protected Animation.Type initial_emotion;
         public readonly Character.Type type;
 
