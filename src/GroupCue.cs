@@ -59,7 +59,7 @@ namespace TokyoHosto
             cues.Clear();
         }
 
-        public void fill(List<Cue> cdo, List<Cue> aso)
+        public void fill(List<Cue> live_cues, List<Cue> waiting_cues)
         {
             foreach (Cue cue in cues)
             {
@@ -67,11 +67,11 @@ namespace TokyoHosto
                 // second.
                 if (cue.fire_at == 0)
                 {
-                    cdo.Add(cue);
+                    live_cues.Add(cue);
                 }
                 else
                 {
-                    aso.Add(cue);
+                    waiting_cues.Add(cue);
                 }
             }
         }

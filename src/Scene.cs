@@ -88,17 +88,17 @@ namespace TokyoHosto {
          AddCharacter (new Characters.EmptyCharacter ());
          backgrounds.Add (new Background (Background.Type.NONE));
 
-         Character cat_man;
+         Character test_character;
          // Types without a case, such as SAKURA_EMOTION_TEST or NONE, leave script null, which
          // makes OutputAsXML below throw.
          switch (type) {
             case Type.EMOTION_TEST:
                AddBackground (new Background (Background.Type.HACHIKO_NIGHT));
-               cat_man = new Characters.SchoolGirl ();
-               AddCharacter (cat_man);
-               script = new Scripts.CharacterTest(this, cat_man);
+               test_character = new Characters.SchoolGirl ();
+               AddCharacter (test_character);
+               script = new Scripts.CharacterTest(this, test_character);
                
-               briefing_text = string.Format ("Testing out {0}'s emotion changes.", cat_man);
+               briefing_text = string.Format ("Testing out {0}'s emotion changes.", test_character);
                intro_titles = "EMOTION TEST";
                // Test scene values are outside the 1 to 10 numbering and point range of the real
                // scenes.
