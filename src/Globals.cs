@@ -196,10 +196,10 @@ namespace TokyoHosto
             float short_fix_height = 3.0f / 4.0f;
 
             Rectangle resized;
-            resized.X = (int)((float)rect.X * short_fix_width);
-            resized.Y = (int)((float)rect.Y * short_fix_height);
-            resized.Width = (int)((float)rect.Width * short_fix_width);
-            resized.Height = (int)((float)rect.Height * short_fix_height);
+            resized.X = (int)(rect.X * short_fix_width);
+            resized.Y = (int)(rect.Y * short_fix_height);
+            resized.Width = (int)(rect.Width * short_fix_width);
+            resized.Height = (int)(rect.Height * short_fix_height);
 
             return resized;
         }

@@ -233,9 +233,9 @@ namespace TokyoHosto
                             FadeOutIn foi = (FadeOutIn)eve;
                             // A fade's inner events are checked before the fade event itself, in
                             // the same order in which the fade will fire them.
-                            foreach (Event eve2 in foi.events_to_fire)
+                            foreach (Event inner_eve in foi.events_to_fire)
                             {
-                                CheckEvent(eve2, all_animations, ref current_character, ref animation);
+                                CheckEvent(inner_eve, all_animations, ref current_character, ref animation);
                             }
                         }
                         CheckEvent(eve, all_animations, ref current_character, ref animation);
@@ -253,9 +253,9 @@ namespace TokyoHosto
                     if (eve.type == Event.Type.FadeInOut)
                     {
                         FadeOutIn foi = (FadeOutIn)eve;
-                        foreach (Event eve2 in foi.events_to_fire)
+                        foreach (Event inner_eve in foi.events_to_fire)
                         {
-                            CheckEvent(eve2, all_animations, ref current_character, ref animation);
+                            CheckEvent(inner_eve, all_animations, ref current_character, ref animation);
                         }
                     }
                     CheckEvent(eve, all_animations, ref current_character, ref animation);
@@ -457,7 +457,7 @@ namespace TokyoHosto
 
             if (SceneManager.current_scene.current_points <= 0 && failure_node != null)
             {
-                current_node = (ConversationNode)failure_node;
+                current_node = failure_node;
             }
 
             else if (bk != null)
@@ -903,12 +903,10 @@ namespace TokyoHosto
             switch (eve.type)
             {
                 case Event.Type.FadeInOut:
-                    FadeOutIn eve2 = (FadeOutIn)eve;
-                    fader.FadeOut(eve2, this);
+                    fader.FadeOut((FadeOutIn)eve, this);
                     break;
                 case Event.Type.TimeHold:
-                    TimeHold eve3 = (TimeHold)eve;
-                    timer = eve3.milliseconds;
+                    timer = ((TimeHold)eve).milliseconds;
                     break;
 
             }
@@ -931,11 +929,11 @@ namespace TokyoHosto
 
             if (paragraphs.Count > 0)
             {
-                first_t = (WrappedText)paragraphs[0];
+                first_t = paragraphs[0];
             }
             else
             {
-                first_t = (WrappedText)dialogue_options[0];
+                first_t = dialogue_options[0];
             }
 
             WrappedText last_t = null;
@@ -943,11 +941,11 @@ namespace TokyoHosto
 
             if (dialogue_options.Count > 0)
             {
-                last_t = (WrappedText)dialogue_options[dialogue_options.Count - 1];
+                last_t = dialogue_options[dialogue_options.Count - 1];
             }
             else
             {
-                last_t = (WrappedText)paragraphs[paragraphs.Count - 1];
+                last_t = paragraphs[paragraphs.Count - 1];
             }
 
             text_backing.X = first_t.boundary.X - 10;

@@ -37,8 +37,8 @@ namespace TokyoHosto {
         /// (100, 50) becomes (200, 100).
         /// </summary>
         public static Vector2 Resize( this Vector2 position ) {
-            float width = ( ( float ) Globals.viewport.Width ) / 960.0f;
-            float height = ( ( float ) Globals.viewport.Height ) / 640.0f;
+            float width = Globals.viewport.Width / 960.0f;
+            float height = Globals.viewport.Height / 640.0f;
             return new Vector2( position.X * width, position.Y * height );
         }
 
@@ -48,8 +48,8 @@ namespace TokyoHosto {
         /// </summary>
         public static Rectangle Resize( this Rectangle rectangle, bool furtherResize = false )
         {
-            float width = ( ( float ) Globals.viewport.Width ) / 960.0f;
-            float height = ( ( float ) Globals.viewport.Height ) / 640.0f;
+            float width = Globals.viewport.Width / 960.0f;
+            float height = Globals.viewport.Height / 640.0f;
             return new Rectangle( ( int ) ( rectangle.X * width ), ( int ) ( rectangle.Y * height ), ( int ) ( rectangle.Width * width ), ( int ) ( rectangle.Height * height ) );
         }
     }

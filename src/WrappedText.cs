@@ -144,12 +144,11 @@ namespace TokyoHosto
 
         public void Center()
         {
-            Rectangle rect = this.boundary;
             Vector2 desired_position = new Vector2();
             // Centres using max_width rather than the measured line width, so short text sits left
             // of true centre.
-            desired_position.X = (int)(Globals.viewport.Width - rect.Width)/2;
-            desired_position.Y = (int)(Globals.viewport.Height - boundary.Height)/2;
+            desired_position.X = (Globals.viewport.Width - boundary.Width)/2;
+            desired_position.Y = (Globals.viewport.Height - boundary.Height)/2;
             this.SetPositions(desired_position);
         }
 
