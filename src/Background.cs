@@ -159,7 +159,7 @@ namespace TokyoHosto
 
                 case Type.ONSEN_LEFT:
                     this.texture_name = "Backgrounds/onsen";
-                    this.source = new Rectangle(0, 0, 960, 640);
+                    this.source = game;
                     break;
 
                 // Both onsen types share one wide texture; the right view reads the second
@@ -172,7 +172,7 @@ namespace TokyoHosto
 
                 case Type.CHANGING_ROOM:
                     this.texture_name = "Backgrounds/changing_room";
-                    this.source = new Rectangle(0, 0, 960, 640);
+                    this.source = game;
                     break;
 
                 // Sets no texture name, so loading this type has no asset to use.

@@ -27,7 +27,7 @@ namespace TokyoHosto
 
             // Full-screen 960x640 background. The menu backing panel below is drawn at 476,27
             // behind the item list.
-            background = new GameObject("Menu/menu_background", new Rectangle(0, 0, 960, 640), new Rectangle(0, 0, 960, 640));
+            background = new GameObject("Menu/menu_background", bound, bound);
             menu_backing = new GameObject("Menu/menu_base", new Rectangle(0, 0, 425, 470), new Rectangle(476, 27, 425, 470));
         }
 
